@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+using System.Data.Linq;
+using System.Linq.Expressions;
+
+using RalraDor.PitoTime.db.entity;
+
+namespace RalraDor.PitoTime.db.dao
+{
+    public class UserInfoDao : BaseDao
+    {
+        public UserInfoEntity findByIDm(String idm)
+        {
+            using (DataContext dc = creataDataContext())
+            {
+                try
+                {
+                    IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(idm) select ui;
+                    UserInfoEntity result = q.Single<UserInfoEntity>();
+                    return result;
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+            }
+        }
+
+        public UserInfoEntity insert(String username, String passwd, String idm)
+        {
+            using (DataContext dc = creataDataContext())
+            {
+                UserInfoEntity newUserInfo = new UserInfoEntity();
+                newUserInfo.username = username;
+                newUserInfo.password = passwd;
+                newUserInfo.idm = idm;
+                dc.GetTable<UserInfoEntity>().InsertOnSubmit(newUserInfo);
+                dc.SubmitChanges();
+                return newUserInfo;
+            }
+        }
+
+        public List<UserInfoEntity> select()
+        {
+            List<UserInfoEntity> lst = new List<UserInfoEntity>();
+            using (DataContext dc = creataDataContext())
+            {
+                var q = from ui in dc.GetTable<UserInfoEntity>() select ui;
+                foreach (var ret in q)
+                {
+                    lst.Add(ret);
+                }
+            }
+            return lst;
+        }
+
+        public UserInfoEntity updateIDm(String oldidm, String newidm)
+        {
+            using (DataContext dc = creataDataContext())
+            {
+                IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(oldidm) select ui;
+                UserInfoEntity result = q.Single<UserInfoEntity>();
+                dc.GetTable<UserInfoEntity>().DeleteOnSubmit(result);
+                UserInfoEntity newUserInfo = new UserInfoEntity();
+                newUserInfo.idm = newidm;
+                newUserInfo.username = result.username;
+                newUserInfo.password = result.password;
+                dc.GetTable<UserInfoEntity>().InsertOnSubmit(newUserInfo);
+                dc.SubmitChanges();
+                return result;
+            }
+        }
+
+        public UserInfoEntity updateUserName(String idm, String username)
+        {
+            using (DataContext dc = creataDataContext())
+            {
+                IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(idm) select ui;
+                UserInfoEntity result = q.Single<UserInfoEntity>();
+                result.username = username;
+                dc.SubmitChanges();
+                return result;
+            }
+        }
+
+        public UserInfoEntity updatePasswd(String idm, String passwd)
+        {
+            using (DataContext dc = creataDataContext())
+            {
+                IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(idm) select ui;
+                UserInfoEntity result = q.Single<UserInfoEntity>();
+                result.password = passwd;
+                dc.SubmitChanges();
+                return result;
+            }
+        }
+    }
+}

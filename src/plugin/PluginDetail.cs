@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Linq;
+using System.Data.OleDb;
+using System.Linq;
+using System.Windows.Forms;
+using RalraDor.PitoTime.db.dao;
+using RalraDor.PitoTime.db.entity;
+using RalraDor.PitoTime.plugin;
+
+namespace RalraDor.PitoTime.plugin
+{
+    /// <summary>
+    /// Builds the plugin context menu and forwards clock events to every loaded plugin; loadPlugin
+    /// must run before onClickInOutButton, which uses pluginList.
+    /// </summary>
+    class PluginDetail
+    {
+        private List<IPlugin> pluginList;
+        public List<string[]> pluginVerList { get; private set; }
+        public ContextMenu loadPlugin(mainForm hostForm)
+        {
+            var menu = new ContextMenu();
+
+            // load as dll
+            var plugins = PluginInfo.findPlugins();
+
+            pluginList = new List<IPlugin>();
+            pluginVerList = new List<string[]>();
+            int n = 0;
+            foreach (var pi_i in plugins)
+            {
+                // The running count n is passed as given; it is never incremented in this loop, so
+                // every plugin receives 0.
+                var pt = pi_i.createInstance(hostForm, n);
+                pt.init();
+                if (pt.menu != null)
+                {
+                    menu.MenuItems.Add(pt.menu);
+                }
+                pluginList.Add(pt);
+                pluginVerList.Add(
+                    new string[] { pt.name, pi_i.version });
+            }
+
+            // Add load plugin.
+            if (0 != menu.MenuItems.Count) menu.MenuItems.Add("-");
+            // The version and exit items are always appended, so the menu is never empty even with
+            // no plugins.
+            menu.MenuItems.Add(new MenuItem("バージョン情報(&V)", new System.EventHandler(hostForm.varsion_menuClick)));
+            menu.MenuItems.Add("-");
+            menu.MenuItems.Add(new MenuItem("終了(&X)", new System.EventHandler(hostForm.finish_menuClick)));
+            return menu;
+        }
+
+        /// <summary>
+        /// Signature of IPlugin.onClickInOutButton, declared so each call can be started with
+        /// BeginInvoke.
+        /// </summary>
+        private delegate void onInOutClick(string id, string username, string email, string date, bool bIn);
+        internal void onClickInOutButton(string _curIDm, string date, bool p)
+        {
+            UserInfoEntity info = null;
+            using (var userdao = new UserInfoDao())
+            {
+                // If no user matches the IDm, info stays null and the BeginInvoke call below
+                // throws.
+                info = userdao.findByIDm(_curIDm);
+            }
+
+            onInOutClick action;
+            foreach (var plugin in pluginList)
+            {
+                action = new onInOutClick(plugin.onClickInOutButton);
+                // Each plugin runs on a thread-pool thread and EndInvoke is never called, so a
+                // plugin exception is not reported back here and calls may finish in any order.
+                // The email argument is always empty.
+                action.BeginInvoke(info.idm, info.username, "", date, p, null, null);
+            }
+        }
+
+
+    }
+}
