@@ -30,9 +30,8 @@ namespace RalraDor.PitoTime.plugin
             int n = 0;
             foreach (var pi_i in plugins)
             {
-                // The running count n is passed as given; it is never incremented in this loop, so
-                // every plugin receives 0.
-                var pt = pi_i.createInstance(hostForm, n);
+                // Each plugin receives its own number, counted from 0 in load order.
+                var pt = pi_i.createInstance(hostForm, n++);
                 pt.init();
                 if (pt.menu != null)
                 {

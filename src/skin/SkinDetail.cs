@@ -232,8 +232,9 @@ namespace RalraDor.PitoTime.skin
                 if (_bEnable)
                 {
                     lbl.ForeColor = _forecolor;
+                    lbl.BackColor = _bgcolor;
                     // Keeps the label's existing font family and changes only the point size and
-                    // style. _bgcolor is read but not applied here.
+                    // style.
                     var tf = new System.Drawing.Font(lbl.Font.FontFamily, _fsize, FontStyle.Regular);
                     lbl.Font = tf;
                     lbl.Location = _pos;

@@ -32,7 +32,7 @@ namespace RalraDor.PitoTime.util
          */
         public static String getAppDir()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\";
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;
         }
 
         public static String getAppTitle()

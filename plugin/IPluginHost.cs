@@ -1,0 +1,9 @@
+namespace RalraDor.PitoTime.plugin
+{
+    /// <summary>
+    /// プラグインを読み込むメインウィンドウ
+    /// </summary>
+    public interface IPluginHost
+    {
+    }
+}
