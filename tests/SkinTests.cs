@@ -72,7 +72,6 @@ namespace RalraDor.PitoTime.Tests
             }
             finally
             {
-                form.Dispose();
                 Directory.Delete(Path.Combine(skinRoot, "image"), true);
             }
         }
