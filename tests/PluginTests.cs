@@ -21,6 +21,9 @@ namespace RalraDor.PitoTime.Tests
             // assembly (and so its log file) the original's for the other tests.
             Assembly.LoadFrom(Path.Combine(plugins, "InOutLog.dll"));
             File.Copy(Path.Combine(plugins, "InOutLog.dll"), copy, true);
+            // This assembly holds UnmadePlugin, a class that can't be made: it is skipped.
+            string unmade = Path.Combine(plugins, "Unmade.dll");
+            File.Copy(typeof(UnmadePlugin).Assembly.Location, unmade, true);
             try
             {
                 form = new mainForm(new Felica());
@@ -38,7 +41,23 @@ namespace RalraDor.PitoTime.Tests
             finally
             {
                 File.Delete(copy);
+                File.Delete(unmade);
             }
         }
+    }
+
+    public class UnmadePlugin : IPlugin
+    {
+        public UnmadePlugin()
+        {
+            throw new System.InvalidOperationException();
+        }
+
+        public IPluginHost hostForm { get; set; }
+        public int id { get; set; }
+        public string name { get { return null; } }
+        public System.Windows.Forms.MenuItem menu { get { return null; } }
+        public void init() { }
+        public void onClickInOutButton(string id, string username, string email, string date, bool bIn) { }
     }
 }

@@ -66,9 +66,12 @@ namespace RalraDor.PitoTime.Tests
 
                 inbtn.Enabled = true;
                 raise(inbtn, "OnMouseEnter");
-                Assert.Equal(50, inbtn.Image.Width);
+                Image hover = inbtn.Image;
+                Assert.Equal(50, hover.Width);
                 raise(inbtn, "OnMouseLeave");
                 Assert.Equal(40, inbtn.Image.Width);
+                // The image it leaves is disposed.
+                Assert.Throws<ArgumentException>(() => hover.Width);
             }
             finally
             {

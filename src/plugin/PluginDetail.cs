@@ -30,8 +30,11 @@ namespace RalraDor.PitoTime.plugin
             int n = 0;
             foreach (var pi_i in plugins)
             {
-                // Each plugin receives its own number, counted from 0 in load order.
-                var pt = pi_i.createInstance(hostForm, n++);
+                // Each plugin receives its own number, counted from 0 in load order; a class that
+                // can't be made (createInstance returns null) is skipped and takes no number.
+                var pt = pi_i.createInstance(hostForm, n);
+                if (null == pt) continue;
+                n++;
                 pt.init();
                 if (pt.menu != null)
                 {

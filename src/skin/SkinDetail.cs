@@ -70,9 +70,11 @@ namespace RalraDor.PitoTime.skin
                 {
                     case TYPE.type_image:
                         btn.Text = string.Empty;
-                        // Loads the image file again on every call and never disposes the previous
-                        // Image.
-                        btn.Image = Image.FromFile(_norm);
+                        // Loads the image file again on every call and disposes the previous Image.
+                        using (Image old = btn.Image)
+                        {
+                            btn.Image = Image.FromFile(_norm);
+                        }
                         btn.BackColor = System.Drawing.Color.Transparent;
                         break;
                     case TYPE.type_static:
@@ -88,7 +90,10 @@ namespace RalraDor.PitoTime.skin
                 {
                     case TYPE.type_image:
                         btn.Text = string.Empty;
-                        btn.Image = Image.FromFile(_hover);
+                        using (Image old = btn.Image)
+                        {
+                            btn.Image = Image.FromFile(_hover);
+                        }
                         btn.BackColor = System.Drawing.Color.Transparent;
                         break;
                     case TYPE.type_static:
@@ -110,7 +115,10 @@ namespace RalraDor.PitoTime.skin
                         using (Graphics g = btn.CreateGraphics())
                         {
                             // _key is the background color passed to DrawImageDisabled.
-                            ControlPaint.DrawImageDisabled(g,Image.FromFile(_norm),0,0,_key);
+                            using (Image img = Image.FromFile(_norm))
+                            {
+                                ControlPaint.DrawImageDisabled(g,img,0,0,_key);
+                            }
                         }
                         break;
                     case TYPE.type_static:

@@ -70,7 +70,7 @@ namespace RalraDor.PitoTime.db.dao
                 newUserInfo.password = result.password;
                 dc.GetTable<UserInfoEntity>().InsertOnSubmit(newUserInfo);
                 dc.SubmitChanges();
-                return result;
+                return newUserInfo;
             }
         }
 
