@@ -16,7 +16,7 @@ namespace RalraDor.PitoTime
         {
             try
             {
-                using ( Felica liberary = new FelicaLib.Felica() )
+                using ( Felica felica = new FelicaLib.Felica() )
                 {
                     // 二重起動防止
                     using ( Mutex mutex = new Mutex( false, Application.ProductName ) )
@@ -25,7 +25,7 @@ namespace RalraDor.PitoTime
                         {
                             Application.EnableVisualStyles();
                             Application.SetCompatibleTextRenderingDefault( false );
-                            using ( Form mainForm = new mainForm( liberary ) )
+                            using ( Form mainForm = new mainForm( felica ) )
                             {
                                 Application.Run( mainForm );
                             }

@@ -132,7 +132,7 @@ namespace RalraDor.PitoTime
                 UserInfoEntity user = dao.select().Find(u => u.username == name);
                 if (null == user)
                 {
-                    dao.insert(name, _crypt.encordeAES(passwd), idm);
+                    dao.insert(name, _crypt.encodeAES(passwd), idm);
                 }
                 else if (passwd == _crypt.decodeAES(user.password))
                 {
@@ -255,11 +255,11 @@ namespace RalraDor.PitoTime
             }
         }
 
-        public void varsion_menuClick(object sender, EventArgs e)
+        public void version_menuClick(object sender, EventArgs e)
         {
             StringBuilder msg = new StringBuilder();
             msg.AppendLine(Utils.getAppTitle() + " Version " + Utils.getAppVersion());
-            msg.AppendLine(Utils.getAppDiscription());
+            msg.AppendLine(Utils.getAppDescription());
             msg.AppendLine(Utils.getCopyright());
             msg.AppendLine();
             msg.AppendLine("plugin.dll Version " + Utils.getPluginVersion());

@@ -17,7 +17,7 @@ namespace RalraDor.PitoTime.Tests
         {
             using (UserInfoDao dao = new UserInfoDao())
             {
-                dao.insert(name, crypt.encordeAES(passwd), idm);
+                dao.insert(name, crypt.encodeAES(passwd), idm);
             }
         }
 

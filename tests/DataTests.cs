@@ -53,7 +53,7 @@ namespace RalraDor.PitoTime.Tests
         public void CryptRoundTrips()
         {
             Crypt crypt = new Crypt();
-            string secret = crypt.encordeAES("パスワード");
+            string secret = crypt.encodeAES("パスワード");
             Assert.NotEqual("パスワード", secret);
             Assert.Equal("パスワード", crypt.decodeAES(secret));
         }

@@ -49,7 +49,7 @@ namespace RalraDor.PitoTime.plugin
             if (0 != menu.MenuItems.Count) menu.MenuItems.Add("-");
             // The version and exit items are always appended, so the menu is never empty even with
             // no plugins.
-            menu.MenuItems.Add(new MenuItem("バージョン情報(&V)", new System.EventHandler(hostForm.varsion_menuClick)));
+            menu.MenuItems.Add(new MenuItem("バージョン情報(&V)", new System.EventHandler(hostForm.version_menuClick)));
             menu.MenuItems.Add("-");
             menu.MenuItems.Add(new MenuItem("終了(&X)", new System.EventHandler(hostForm.finish_menuClick)));
             return menu;

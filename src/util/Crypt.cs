@@ -26,20 +26,20 @@ namespace RalraDor.PitoTime.util
         }
 
         //暗号化
-        public String encordeAES(String pass)
+        public String encodeAES(String pass)
         {
             // 暗号化する
             using (AesManaged aes = initAES(pass))
             {
-                using (MemoryStream encordeStream = new MemoryStream())
+                using (MemoryStream encodeStream = new MemoryStream())
                 {
-                    using (CryptoStream encordeCryptStream = new CryptoStream(encordeStream, aes.CreateEncryptor(), CryptoStreamMode.Write))
+                    using (CryptoStream encodeCryptStream = new CryptoStream(encodeStream, aes.CreateEncryptor(), CryptoStreamMode.Write))
                     {
-                        using (StreamWriter encordeSecretWriter = new StreamWriter(encordeCryptStream))
+                        using (StreamWriter encodeSecretWriter = new StreamWriter(encodeCryptStream))
                         {
-                            encordeSecretWriter.Write(pass);
+                            encodeSecretWriter.Write(pass);
                         }
-                        return Convert.ToBase64String(encordeStream.ToArray());
+                        return Convert.ToBase64String(encodeStream.ToArray());
                     }
                 }
             }
@@ -52,13 +52,13 @@ namespace RalraDor.PitoTime.util
             using (AesManaged aes = initAES(pass))
             {
                 byte[] base64Value = Convert.FromBase64String(pass);
-                using (MemoryStream decordeStream = new MemoryStream(base64Value))
+                using (MemoryStream decodeStream = new MemoryStream(base64Value))
                 {
-                    using (CryptoStream decordeCryptStream = new CryptoStream(decordeStream, aes.CreateDecryptor(), CryptoStreamMode.Read))
+                    using (CryptoStream decodeCryptStream = new CryptoStream(decodeStream, aes.CreateDecryptor(), CryptoStreamMode.Read))
                     {
-                        using (StreamReader decordeSecretReader = new StreamReader(decordeCryptStream))
+                        using (StreamReader decodeSecretReader = new StreamReader(decodeCryptStream))
                         {
-                            return decordeSecretReader.ReadToEnd();
+                            return decodeSecretReader.ReadToEnd();
                         }
                     }
                 }

@@ -43,7 +43,7 @@ namespace RalraDor.PitoTime.util
             return titleAttr.Title;
         }
 
-        public static String getAppDiscription()
+        public static String getAppDescription()
         {
             AssemblyDescriptionAttribute dcrAttr = Attribute.GetCustomAttribute(
                                     Assembly.GetExecutingAssembly(),

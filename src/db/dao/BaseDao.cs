@@ -31,7 +31,7 @@ namespace RalraDor.PitoTime.db.dao
             }
         }
 
-        protected DataContext creataDataContext()
+        protected DataContext createDataContext()
         {
             return new DataContext(connection);
         }

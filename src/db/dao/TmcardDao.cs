@@ -14,7 +14,7 @@ namespace RalraDor.PitoTime.db.dao
     {
         public List<TmcardEntity> findListByIDm(String idm)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<TmcardEntity> q = from te in dc.GetTable<TmcardEntity>() where te.idm.Equals(idm) select te;
                 List<TmcardEntity> result = new List<TmcardEntity>();
@@ -28,7 +28,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public TmcardEntity findByType(String idm, int type)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<TmcardEntity> q = from te in dc.GetTable<TmcardEntity>() where te.idm.Equals(idm) && te.type.Equals(type) select te;
                 TmcardEntity result = q.Single<TmcardEntity>();
@@ -43,7 +43,7 @@ namespace RalraDor.PitoTime.db.dao
             te.type = type;
             te.tm = tm;
 
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 dc.GetTable<TmcardEntity>().InsertOnSubmit(te);
                 dc.SubmitChanges();
@@ -53,7 +53,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public void delete(String idm, int type)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<TmcardEntity> q = from te in dc.GetTable<TmcardEntity>() where te.idm.Equals(idm) && te.type.Equals(type) select te;
                 TmcardEntity result = q.Single<TmcardEntity>();
@@ -64,7 +64,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public List<TmcardEntity> select()
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<TmcardEntity> q = from te in dc.GetTable<TmcardEntity>() select te;
                 List<TmcardEntity> result = new List<TmcardEntity>();

@@ -14,7 +14,7 @@ namespace RalraDor.PitoTime.db.dao
     {
         public UserInfoEntity findByIDm(String idm)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 try
                 {
@@ -31,7 +31,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public UserInfoEntity insert(String username, String passwd, String idm)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 UserInfoEntity newUserInfo = new UserInfoEntity();
                 newUserInfo.username = username;
@@ -46,7 +46,7 @@ namespace RalraDor.PitoTime.db.dao
         public List<UserInfoEntity> select()
         {
             List<UserInfoEntity> lst = new List<UserInfoEntity>();
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 var q = from ui in dc.GetTable<UserInfoEntity>() select ui;
                 foreach (var ret in q)
@@ -59,7 +59,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public UserInfoEntity updateIDm(String oldidm, String newidm)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(oldidm) select ui;
                 UserInfoEntity result = q.Single<UserInfoEntity>();
@@ -76,7 +76,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public UserInfoEntity updateUserName(String idm, String username)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(idm) select ui;
                 UserInfoEntity result = q.Single<UserInfoEntity>();
@@ -88,7 +88,7 @@ namespace RalraDor.PitoTime.db.dao
 
         public UserInfoEntity updatePasswd(String idm, String passwd)
         {
-            using (DataContext dc = creataDataContext())
+            using (DataContext dc = createDataContext())
             {
                 IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(idm) select ui;
                 UserInfoEntity result = q.Single<UserInfoEntity>();
