@@ -39,7 +39,7 @@ namespace RalraDor.PitoTime
             Skin skin = new Skin();
             if (skin.load(Properties.Settings.Default.skin))
             {
-                _skin = skin.loadskin;
+                _skin = skin.loadedSkin;
                 _skin.form.loadSkin(this);
                 _skin.datelabel.loadSkin(datelabel);
                 _skin.tmlabel.loadSkin(tmlabel);

@@ -28,21 +28,21 @@ namespace RalraDor.PitoTime.plugin
             pluginList = new List<IPlugin>();
             pluginVerList = new List<string[]>();
             int n = 0;
-            foreach (var pi_i in plugins)
+            foreach (var pluginInfo in plugins)
             {
                 // Each plugin receives its own number, counted from 0 in load order; a class that
                 // can't be made (createInstance returns null) is skipped and takes no number.
-                var pt = pi_i.createInstance(hostForm, n);
-                if (null == pt) continue;
+                var plugin = pluginInfo.createInstance(hostForm, n);
+                if (null == plugin) continue;
                 n++;
-                pt.init();
-                if (pt.menu != null)
+                plugin.init();
+                if (plugin.menu != null)
                 {
-                    menu.MenuItems.Add(pt.menu);
+                    menu.MenuItems.Add(plugin.menu);
                 }
-                pluginList.Add(pt);
+                pluginList.Add(plugin);
                 pluginVerList.Add(
-                    new string[] { pt.name, pi_i.version });
+                    new string[] { plugin.name, pluginInfo.version });
             }
 
             // Add load plugin.
@@ -60,14 +60,14 @@ namespace RalraDor.PitoTime.plugin
         /// BeginInvoke.
         /// </summary>
         private delegate void onInOutClick(string id, string username, string email, string date, bool bIn);
-        internal void onClickInOutButton(string _curIDm, string date, bool p)
+        internal void onClickInOutButton(string curIDm, string date, bool bIn)
         {
             UserInfoEntity info = null;
             using (var userdao = new UserInfoDao())
             {
                 // If no user matches the IDm, info stays null and the BeginInvoke call below
                 // throws.
-                info = userdao.findByIDm(_curIDm);
+                info = userdao.findByIDm(curIDm);
             }
 
             onInOutClick action;
@@ -77,7 +77,7 @@ namespace RalraDor.PitoTime.plugin
                 // Each plugin runs on a thread-pool thread and EndInvoke is never called, so a
                 // plugin exception is not reported back here and calls may finish in any order.
                 // The email argument is always empty.
-                action.BeginInvoke(info.idm, info.username, "", date, p, null, null);
+                action.BeginInvoke(info.idm, info.username, "", date, bIn, null, null);
             }
         }
 

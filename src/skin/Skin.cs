@@ -13,7 +13,7 @@ namespace RalraDor.PitoTime.skin
         private readonly String skindir = Utils.getAppDir() + @"skin/";
         public List<String> skinNameList { get; private set; }
 
-        public SkinDetail loadskin{get;set;}
+        public SkinDetail loadedSkin{get;set;}
 
         /// <summary>
         /// スキンのロード
@@ -57,7 +57,7 @@ namespace RalraDor.PitoTime.skin
                     var detail = skinlist.First();
                     if (skinparam.Equals(detail.name))
                     {
-                        this.loadskin = detail;
+                        this.loadedSkin = detail;
                         result = true;
                     }
                     skinNameList.Add(detail.name);
