@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Linq;
-using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using RalraDor.PitoTime.db.dao;
 using RalraDor.PitoTime.db.entity;
-using RalraDor.PitoTime.plugin;
 
 namespace RalraDor.PitoTime.plugin
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using RalraDor.PitoTime.skin;
 
 namespace RalraDor.PitoTime.skin
 {
@@ -30,7 +29,7 @@ namespace RalraDor.PitoTime.skin
             private string _value;
             private string _norm;
             private string _hover;
-            private System.Drawing.Point _pos;
+            private Point _pos;
             private Color _key;
             /// <summary>
             /// Reads x and y attributes and a type element that must equal an enum member name such
@@ -75,7 +74,7 @@ namespace RalraDor.PitoTime.skin
                         {
                             btn.Image = Image.FromFile(_norm);
                         }
-                        btn.BackColor = System.Drawing.Color.Transparent;
+                        btn.BackColor = Color.Transparent;
                         break;
                     case TYPE.type_static:
                         btn.Text = _value;
@@ -94,7 +93,7 @@ namespace RalraDor.PitoTime.skin
                         {
                             btn.Image = Image.FromFile(_hover);
                         }
-                        btn.BackColor = System.Drawing.Color.Transparent;
+                        btn.BackColor = Color.Transparent;
                         break;
                     case TYPE.type_static:
                         btn.Text = _value;
@@ -109,7 +108,7 @@ namespace RalraDor.PitoTime.skin
                 {
                     case TYPE.type_image:
                         btn.Text = string.Empty;
-                        btn.BackColor = System.Drawing.Color.Transparent;
+                        btn.BackColor = Color.Transparent;
                         // Draws the greyed image straight onto the button surface once; the next
                         // repaint of the button erases it.
                         using (Graphics g = btn.CreateGraphics())
@@ -137,7 +136,7 @@ namespace RalraDor.PitoTime.skin
             //<width>,<height> ： フォームサイズ
             //<img>         ： 背景画像（type/image）
             //<key>         	： 透過色（type/image)
-            private System.Drawing.Size _size;
+            private Size _size;
             private TYPE _type;
             private string _src;
             private Color _key;
@@ -194,10 +193,10 @@ namespace RalraDor.PitoTime.skin
         {
             private bool _bEnable;
             private bool _bAutoSize;
-            private System.Drawing.Color _forecolor, _bgcolor;
+            private Color _forecolor, _bgcolor;
             private float _fsize;
-            private System.Drawing.Point _pos;
-            private System.Drawing.Size _size;
+            private Point _pos;
+            private Size _size;
 
             /// <summary>
             /// When enable is false no other attribute or element is read, so a disabled label may
@@ -243,8 +242,7 @@ namespace RalraDor.PitoTime.skin
                     lbl.BackColor = _bgcolor;
                     // Keeps the label's existing font family and changes only the point size and
                     // style.
-                    var tf = new System.Drawing.Font(lbl.Font.FontFamily, _fsize, FontStyle.Regular);
-                    lbl.Font = tf;
+                    lbl.Font = new Font(lbl.Font.FontFamily, _fsize, FontStyle.Regular);
                     lbl.Location = _pos;
                     lbl.Visible = true;
                     lbl.AutoSize = _bAutoSize;

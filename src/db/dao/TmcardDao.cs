@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 
 using System.Data.Linq;
-using System.Linq.Expressions;
 
 using RalraDor.PitoTime.db.entity;
 
@@ -31,8 +29,7 @@ namespace RalraDor.PitoTime.db.dao
             using (DataContext dc = createDataContext())
             {
                 IQueryable<TmcardEntity> q = from te in dc.GetTable<TmcardEntity>() where te.idm.Equals(idm) && te.type.Equals(type) select te;
-                TmcardEntity result = q.Single<TmcardEntity>();
-                return result;
+                return q.Single<TmcardEntity>();
             }
         }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 
 using System.Data.Linq;
-using System.Linq.Expressions;
 
 using RalraDor.PitoTime.db.entity;
 
@@ -19,8 +17,7 @@ namespace RalraDor.PitoTime.db.dao
                 try
                 {
                     IQueryable<UserInfoEntity> q = from ui in dc.GetTable<UserInfoEntity>() where ui.idm.Equals(idm) select ui;
-                    UserInfoEntity result = q.Single<UserInfoEntity>();
-                    return result;
+                    return q.Single<UserInfoEntity>();
                 }
                 catch (Exception)
                 {
