@@ -16,7 +16,7 @@ namespace RalraDor.PitoTime
         {
             try
             {
-                using ( Felica felica = new FelicaLib.Felica() )
+                using ( Felica felica = new Felica() )
                 {
                     // 二重起動防止
                     using ( Mutex mutex = new Mutex( false, Application.ProductName ) )
